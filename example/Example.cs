@@ -218,13 +218,14 @@ public static class Example
 				new GameObject(part).transform.parent = soldier.transform;
 			}
 			soldier.transform.GetChild(2).gameObject.SetActive(false);
-			soldier.transform.GetChild(3).gameObject.SetActive(false);
+			GameObject gunFire = soldier.transform.GetChild(3).gameObject;
+			gunFire.SetActive(false);
 			soldiger script = soldier.AddComponent<soldiger>();
 			script.PController = controller;
 			script.UIscriptcallin = ui.gameObject;
 			script.fire = fire;
 			script.firesound = sound;
-			script.GunFire = soldier.transform.GetChild(3).gameObject;
+			script.GunFire = gunFire;
 		}
 	}
 
