@@ -11,8 +11,8 @@ using Object = UnityEngine.Object;
 /// </summary>
 public static class Example
 {
-	// Soldiers in levels 1 to 10: one more than UIScript's total, and enough for LevelsSystem's counts.
-	static readonly int[] soldiers = { 6, 8, 10, 12, 15, 14, 16, 18, 20, 22 };
+	// Soldiers in levels 1 to 10: one more than UIScript's total.
+	static readonly int[] soldiers = { 6, 8, 10, 11, 12, 14, 16, 18, 20, 22 };
 
 	static Example()
 	{

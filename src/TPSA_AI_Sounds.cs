@@ -64,6 +64,24 @@ public class TPSA_AI_Sounds : MonoBehaviour {
 
 			break;
 
+		case "Dirty":
+
+			if (FootstepsDirty.Length > 0) 
+			{
+				Selected_HitSFX = FootstepsDirty[Random.Range(0,FootstepsDirty.Length)];
+			}
+
+			break;
+
+		case "Gravel":
+
+			if (FootstepsGravel.Length > 0) 
+			{
+				Selected_HitSFX = FootstepsGravel[Random.Range(0,FootstepsGravel.Length)];
+			}
+
+			break;
+
 		default: 
 			
 			break;

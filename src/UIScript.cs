@@ -119,8 +119,9 @@ public class UIScript : MonoBehaviour
 	{
 		LevelsSystem ();
 		if (Input.GetKeyDown(KeyCode.Escape)) { Application.Quit(); }
-		// The countdown uses scaled time, so it stops while timeScale is 0.
-		Timer -= Time.deltaTime;
+		// The countdown uses scaled time, so it stops while timeScale is 0, and it stops once every
+		// soldier is dead.
+		if (Soldierdead < totalsoldier) Timer -= Time.deltaTime;
 		// Example: Timer 125.37 gives 02:05:37.
 		int minutes = (int)Timer / 60;
 		int seconds = (int)Timer % 60;
@@ -131,8 +132,9 @@ public class UIScript : MonoBehaviour
 			Timerlabel.text = String.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
 
 		}
-		// When time runs out the mission fails, and the label keeps its last positive reading.
-		if (Timer <= 0)
+		// When time runs out the mission fails once, as gameovers stops time, and the label keeps its
+		// last positive reading.
+		if (Timer <= 0 && Time.timeScale > 0)
 		{
 			gameovers();
 		}
@@ -310,14 +312,14 @@ public class UIScript : MonoBehaviour
 				PlayerPrefs.SetInt ("DayLevels", 2);
 				}
 			}
-			if((Application.loadedLevel==2)&&(Soldierdead==8))
+			if((Application.loadedLevel==2)&&(Soldierdead==7))
 			{
 				if(PlayerPrefs.GetInt ("DayLevels")<3)
 				{
 				PlayerPrefs.SetInt ("DayLevels", 3);
 				}
 			}	
-			if((Application.loadedLevel==3)&&(Soldierdead==10))
+			if((Application.loadedLevel==3)&&(Soldierdead==9))
 			{
 				if(PlayerPrefs.GetInt ("DayLevels")<4)
 				{
@@ -325,7 +327,7 @@ public class UIScript : MonoBehaviour
 				}
 
 			}	
-			if((Application.loadedLevel==4)&&(Soldierdead==12))
+			if((Application.loadedLevel==4)&&(Soldierdead==10))
 			{
 				if(PlayerPrefs.GetInt ("DayLevels")<5)
 				{
@@ -333,7 +335,7 @@ public class UIScript : MonoBehaviour
 				}
 			}
 			// Level 5 unlocks nothing and swaps the complete panel for the CommingSoon panel.
-			if((Application.loadedLevel==5)&&(Soldierdead==15))
+			if((Application.loadedLevel==5)&&(Soldierdead==11))
 			{
 
 					GameObject.Find ("MissionCompletePanel").GetComponent <UIPanel>().alpha =0;

@@ -31,6 +31,7 @@ public class soldiger : MonoBehaviour
 	{
 		SelfTransform = transform;
 		player = PController.transform;
+		isattacking=false;
 	}
 	void Update () 
 	{
@@ -124,6 +125,7 @@ public class soldiger : MonoBehaviour
 		if(!IsDead)
 		{
 			IsDead=true;
+			isattacking=false;
 			UIscriptcallin.GetComponent<UIScript>().SoldierDeadFunction();
 			transform.GetChild(0).gameObject.SetActive(false);
 			transform.GetChild(1).gameObject.SetActive(false);

@@ -14,7 +14,6 @@ public abstract class SceneTests
 	protected SceneTests()
 	{
 		PlayerPrefs.DeleteAll();
-		soldiger.isattacking = false;
 		Engine.quit = false;
 		Console.SetOut(console);
 		// The log leaves out a message equal to the one before it, so each test starts after another.
@@ -76,6 +75,11 @@ public class GameTests : SceneTests
 		Example.Start("Level1");
 		screen = Run("wait 200");
 		Assert.StartsWith("Level1 | timeScale 0 | panels: MissionFailedPanel |", screen);
+		// The failure shows one interstitial, even when the ad service has another ready.
+		Debug.Log("failed");
+		Ads_Manager.ADMOB_INT_REQUEST();
+		Run("wait 1");
+		Assert.EndsWith("failed" + Environment.NewLine, console.ToString());
 	}
 
 	[Fact]
@@ -90,6 +94,21 @@ public class GameTests : SceneTests
 		Assert.Equal(2, PlayerPrefs.GetInt("DayLevels"));
 		Assert.StartsWith("Level1 | timeScale 0 | panels: MissionCompletePanel |", Run("wait 0.1"));
 		Assert.Contains("disabled: " + Levels(3, "Level", 10) + " |", Run("click MainMenu"));
+	}
+
+	[Theory]
+	[InlineData(2, 7)]
+	[InlineData(3, 9)]
+	[InlineData(4, 10)]
+	public void KillingEverySoldierUnlocksTheNextLevel(int level, int total)
+	{
+		Example.Start("Level" + level);
+		for (int k = 2; k <= total + 1; k++)
+		{
+			Run("face Soldier " + k, "shoot 500");
+		}
+		Assert.Contains("Kills: " + total + "/" + total + " |", Run("wait 0.1"));
+		Assert.Equal(level + 1, PlayerPrefs.GetInt("DayLevels"));
 	}
 
 	[Fact]
