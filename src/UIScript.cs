@@ -103,7 +103,7 @@ public class UIScript : MonoBehaviour
 
 		// This shows raw seconds, such as "200", until the first Update applies the mm:ss:hh
 		// format.
-		Timerlabel.text=string.Empty+Timer;
+		Timerlabel.text=Timer.ToString();
 	}
 
 	void  Start ()
