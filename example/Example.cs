@@ -102,7 +102,7 @@ public static class Example
 		RaycastHit hit;
 		Vector3 forward = player.TransformDirection(Vector3.forward);
 		if (!Physics.Raycast(player.position, forward, out hit, 1000)) return "The shot hits nothing.";
-		hit.collider.gameObject.SendMessage("ReceiveDamage", new TPSA_Damage { Damage = damage, collider = hit.collider, ray = new Ray(player.position, forward) });
+		hit.collider.gameObject.SendMessage("ReceiveDamage", new TPSA_Damage { Damage = damage, collider = hit.collider });
 		AudioClip clip = TPSA_AI_Sounds.Instance.SelectHitAudio(hit.collider.tag);
 		return "The shot hits " + hit.collider.name + ": " + (clip != null ? clip.name : "no hit sound") + ".";
 	}

@@ -90,14 +90,6 @@ public class soldiger : MonoBehaviour
 				
 			}
 			
-			Vector3 mdv=-dmg.ray.direction;
-			mdv=SelfTransform.InverseTransformDirection(mdv);
-			mdv+=Random.insideUnitSphere*0.2f;
-			mdv.y=0;
-			mdv=mdv.normalized;
-			float dirx=mdv.z;
-			float diry=mdv.x;
-
 			if(howManyDamages==1&&!SawOrHeardTarget) { activateScreamAndFollow=true; }
 			
 			// With the default Life of 600, a total of 500 damage kills the guard.

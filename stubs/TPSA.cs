@@ -10,5 +10,4 @@ public class TPSA_Damage
 {
 	public float Damage;
 	public Collider collider;
-	public Ray ray;
 }

@@ -157,7 +157,7 @@ public class GameTests : SceneTests
 	{
 		Example.Start("Level1");
 		Collider door = GameObject.Find("Door").GetComponent<Collider>();
-		Soldier(1).ReceiveDamage(new TPSA_Damage { Damage = 500, collider = door, ray = new Ray(new Vector3(), Vector3.forward) });
+		Soldier(1).ReceiveDamage(new TPSA_Damage { Damage = 500, collider = door });
 		Assert.Equal(600, Soldier(1).Life);
 		Assert.Contains("Health: 94 |", Run("wait 1"));
 		Assert.StartsWith("Level1 | timeScale 0 | panels: MissionFailedPanel |", Run("wait 15.7"));
